@@ -1,0 +1,57 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+using Boo.Lang;
+
+[Serializable]
+public partial class bullet : MonoBehaviour
+{
+    public GameObject ParticleSyst;
+    public GameObject ParticleSyst2;
+    public AudioSource source;
+
+    public bullet()
+    {
+    }
+
+    public virtual void Start()
+    {
+        ParticleSyst.SetActive(false);
+    }
+
+    public virtual System.Collections.IEnumerator OnCollisionEnter()
+    {
+        return new CollisionWait(this).GetEnumerator();
+    }
+
+    public virtual void Main()
+    {
+    }
+
+    [Serializable]
+    internal sealed partial class CollisionWait : GenericGenerator<WaitForSeconds>
+    {
+        internal bullet Owner;
+
+        public CollisionWait(bullet self_)
+        {
+            Owner = self_;
+        }
+
+        public override System.Collections.Generic.IEnumerator<WaitForSeconds> GetEnumerator()
+        {
+            return new CollisionWaitEnumerator(Owner);
+        }
+
+        [Serializable]
+        internal sealed partial class CollisionWaitEnumerator : GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
+        {
+            internal bullet Owner;
+
+            public CollisionWaitEnumerator(bullet self_)
+            {
+                Owner = self_;
+            }
+        }
+    }
+}

@@ -1,0 +1,36 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+using Boo.Lang;
+
+[Serializable]
+public class JoystickG2 : MonoBehaviour
+{
+    public string tagg;
+    public GameObject gg;
+
+    public JoystickG2()
+    {
+    }
+
+    public virtual void Start()
+    {
+        gg = GameObject.FindWithTag(tagg);
+    }
+
+    public virtual void Update()
+    {
+        var touchCount = Input.touchCount;
+        for (int i = 0; i < touchCount; i++)
+        {
+            var ray = Camera.main.ScreenPointToRay(Input.GetTouch(i).position);
+            RaycastHit hit;
+            hit = default(RaycastHit);
+            if (Physics.Raycast(ray, out hit) && hit.collider.tag == "ctrlg2") gg.transform.Rotate(new Vector3(0, -3, 0));
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}
