@@ -52,6 +52,29 @@ public partial class bullet : MonoBehaviour
             {
                 Owner = self_;
             }
+
+            internal int state;
+
+            public override bool MoveNext()
+            {
+                if (state == 0)
+                {
+                    Owner.ParticleSyst.SetActive(true);
+                    Owner.ParticleSyst2.SetActive(false);
+                    Owner.source.Play();
+                    state = 1;
+                    Current = new WaitForSeconds(1);
+                    return true;
+                }
+
+                if (state == 1)
+                {
+                    state = 2;
+                    Destroy(Owner.gameObject);
+                }
+
+                return false;
+            }
         }
     }
 }
