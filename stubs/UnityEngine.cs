@@ -127,7 +127,6 @@ namespace UnityEngine
         public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
     }
 
-    [Serializable]
     public struct Vector3
     {
         public float x, y, z;
