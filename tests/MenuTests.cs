@@ -197,7 +197,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void KnockOnWoodTurnsAndMovesThenMovesThenRestsThenMovesAgain()
+    public void KnockOnWoodTurnsAndMovesThenMovesThenRestsThenTurnsAndMovesAgain()
     {
         ClickMoveSequence wood = null;
         Level.Play(() =>
@@ -206,10 +206,10 @@ public class MenuTests
             (wood.y, wood.x2, wood.z3) = (90, 1, 2);
         });
         Engine.Run(1);
-        foreach (var (x, z) in new[] { (0f, -1f), (2f, -1f), (2f, -1f), (4f, -1f) })
+        foreach (var (y, x, z) in new[] { (90f, 0f, -1f), (90f, 2f, -1f), (90f, 2f, -1f), (180f, 1f, -1f) })
         {
             Engine.Click(new Vector2(wood.transform.position.x, wood.transform.position.y));
-            Assert.Equal(new Vector3(0, 90, 0), wood.transform.eulerAngles);
+            Assert.Equal(new Vector3(0, y, 0), wood.transform.eulerAngles);
             Assert.Equal(x, wood.transform.position.x, 3);
             Assert.Equal(z, wood.transform.position.z, 3);
         }
