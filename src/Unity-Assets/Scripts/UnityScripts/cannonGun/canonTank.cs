@@ -31,7 +31,6 @@ public class canonTank : MonoBehaviour
         {
             var ray = Camera.main.ScreenPointToRay(Input.GetTouch(i).position);
             RaycastHit hit;
-            hit = default(RaycastHit);
             if (Physics.Raycast(ray, out hit) && hit.collider == CTRL.GetComponent<Collider>() && !shot1) SendMessage("shot");
         }
     }

@@ -25,7 +25,6 @@ public class joystickD : MonoBehaviour
         {
             var ray = Camera.main.ScreenPointToRay(Input.GetTouch(i).position);
             RaycastHit hit;
-            hit = default(RaycastHit);
             if (Physics.Raycast(ray, out hit) && hit.collider.tag == "ctrld1") gg.transform.Rotate(new Vector3(0, 3, 0));
         }
     }

@@ -44,7 +44,6 @@ public class utimateControl : MonoBehaviour
         {
             var ray = Camera.main.ScreenPointToRay(Input.GetTouch(i).position);
             RaycastHit hit;
-            hit = default(RaycastHit);
             if (Physics.Raycast(ray, out hit))
             {
                 if (hit.collider.tag == "ctrld1") wheelGB.transform.Rotate(new Vector3(0, turnSpeed, 0));
