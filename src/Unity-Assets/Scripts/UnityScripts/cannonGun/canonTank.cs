@@ -39,8 +39,7 @@ public class canonTank : MonoBehaviour
     {
         cubeTank.SetActive(true);
         shot1 = true;
-        Transform newBullet;
-        newBullet = Instantiate(bullet, canon.position, canon.rotation);
+        Transform newBullet = Instantiate(bullet, canon.position, canon.rotation);
         newBullet.GetComponent<Rigidbody>().velocity = canon.forward * bulletSpeed;
         cubeTank.SetActive(false);
         yield return new WaitForSeconds(1);

@@ -27,18 +27,10 @@ public class utimateControl : MonoBehaviour
 
     public virtual void control()
     {
-        GameObject wheelDB;
-        GameObject wheelDH;
-        GameObject wheelGB;
-        GameObject wheelGH;
-        wheelDB = null;
-        wheelDH = null;
-        wheelGB = null;
-        wheelGH = null;
-        wheelGB = GameObject.FindWithTag(gb);
-        wheelGH = GameObject.FindWithTag(gh);
-        wheelDB = GameObject.FindWithTag(db);
-        wheelDH = GameObject.FindWithTag(dh);
+        GameObject wheelGB = GameObject.FindWithTag(gb);
+        GameObject wheelGH = GameObject.FindWithTag(gh);
+        GameObject wheelDB = GameObject.FindWithTag(db);
+        GameObject wheelDH = GameObject.FindWithTag(dh);
         var touchCount = Input.touchCount;
         for (int i = 0; i < touchCount; i++)
         {
