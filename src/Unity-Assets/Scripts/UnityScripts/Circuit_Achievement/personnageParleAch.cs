@@ -21,7 +21,7 @@ public class ACHIEVevent : MonoBehaviour
     public virtual void OnMouseDown()
     {
         compte++;
-        if (compte == 2) compte += -2;
+        if (compte == 2) compte -= 2;
         if (compte == 0) GrElement1.SetActive(false);
         if (compte == 1) GrElement1.SetActive(true);
     }

@@ -18,7 +18,7 @@ public class CarPrevButton : MonoBehaviour
 
     public virtual void OnMouseDown()
     {
-        button.GetComponent<changeCar>().decompte = button.GetComponent<changeCar>().decompte + -1;
+        button.GetComponent<changeCar>().decompte--;
     }
 
     public virtual void Main()

@@ -33,7 +33,7 @@ public class vehicleselectAP : MonoBehaviour
     public virtual void OnMouseDown()
     {
         decompte++;
-        if (decompte == 3) decompte += -3;
+        if (decompte == 3) decompte -= 3;
         if (decompte == 0)
         {
             v1.SetActive(true);

@@ -20,7 +20,7 @@ public class rotate : MonoBehaviour
     public virtual void OnMouseDown()
     {
         compte++;
-        if (compte == 3) compte += -2;
+        if (compte == 3) compte -= 2;
         if (compte == 1)
         {
             camera1.transform.localPosition = new Vector3(228f, 181f, 150.4f);

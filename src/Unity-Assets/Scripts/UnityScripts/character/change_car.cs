@@ -43,7 +43,7 @@ public class changeCar : MonoBehaviour
 
     public virtual void Update()
     {
-        if (decompte == 5) decompte += -5;
+        if (decompte == 5) decompte -= 5;
         if (decompte == -1) decompte += 5;
         if (decompte == 0)
         {

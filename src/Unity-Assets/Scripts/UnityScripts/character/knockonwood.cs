@@ -40,7 +40,7 @@ public class ClickMoveSequence : MonoBehaviour
             gameObject.transform.Translate(new Vector3(x3, y3, z3));
         }
 
-        if (score == 3) score += -3;
+        if (score == 3) score -= 3;
     }
 
     public virtual void Main()
