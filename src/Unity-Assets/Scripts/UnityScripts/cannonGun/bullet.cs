@@ -33,9 +33,9 @@ public partial class bullet : MonoBehaviour
     {
         internal bullet Owner;
 
-        public CollisionWait(bullet self_)
+        public CollisionWait(bullet owner)
         {
-            Owner = self_;
+            Owner = owner;
         }
 
         public override System.Collections.Generic.IEnumerator<WaitForSeconds> GetEnumerator()
@@ -48,9 +48,9 @@ public partial class bullet : MonoBehaviour
         {
             internal bullet Owner;
 
-            public CollisionWaitEnumerator(bullet self_)
+            public CollisionWaitEnumerator(bullet owner)
             {
-                Owner = self_;
+                Owner = owner;
             }
 
             internal int state;
