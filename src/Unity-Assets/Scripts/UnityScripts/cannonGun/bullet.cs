@@ -4,7 +4,7 @@ using Boo.Lang.Runtime;
 using Boo.Lang;
 
 [Serializable]
-public partial class bullet : MonoBehaviour
+public class bullet : MonoBehaviour
 {
     public GameObject ParticleSyst;
     public GameObject ParticleSyst2;
@@ -29,7 +29,7 @@ public partial class bullet : MonoBehaviour
     }
 
     [Serializable]
-    internal sealed partial class CollisionWait : GenericGenerator<WaitForSeconds>
+    internal sealed class CollisionWait : GenericGenerator<WaitForSeconds>
     {
         internal bullet Owner;
 
@@ -44,7 +44,7 @@ public partial class bullet : MonoBehaviour
         }
 
         [Serializable]
-        internal sealed partial class CollisionWaitEnumerator : GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
+        internal sealed class CollisionWaitEnumerator : GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
         {
             internal bullet Owner;
 
